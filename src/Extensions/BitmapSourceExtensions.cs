@@ -1,0 +1,36 @@
+using System.IO;
+using System.Windows.Interop;
+using System.Windows.Media.Imaging;
+
+namespace Eltaro.Extensions.BitmapSourceExtensions
+{
+    public static class BitmapSourceExtensions
+    {
+        public static void SaveAsJPEG(this BitmapSource bitmapSource, string fileName, bool flipHorizontal = false, bool flipVertical = false, int quality = 30, Rotation rotation = Rotation.Rotate0)
+        {
+            using (FileStream stream = new FileStream(fileName, FileMode.Create))
+            {
+                var encoder = new JpegBitmapEncoder();
+                encoder.FlipHorizontal = flipHorizontal;
+                encoder.FlipVertical = flipVertical;
+                encoder.QualityLevel = quality;
+                encoder.Rotation = rotation;
+                encoder.Frames.Add(BitmapFrame.Create(bitmapSource));
+                encoder.Save(stream);
+            }
+        }
+
+        public static System.Drawing.Bitmap ToBitmap(this BitmapSource bitmapSource)
+        {
+            System.Drawing.Bitmap bitmap = null;
+            using (var outStream = new MemoryStream())
+            {
+                BitmapEncoder enc = new BmpBitmapEncoder();
+                enc.Frames.Add(BitmapFrame.Create(bitmapSource));
+                enc.Save(outStream);
+                bitmap = new System.Drawing.Bitmap(outStream);
+            }
+            return bitmap;
+        }
+    }
+}
