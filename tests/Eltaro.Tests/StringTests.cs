@@ -1,0 +1,37 @@
+using Eltaro.Extensions.SecureStringExtensions;
+using Eltaro.Extensions.StringExtensions;
+using Xunit;
+
+namespace Eltaro.Tests
+{
+    public class StringTests
+    {
+        [Fact]
+        public void SecureStringRoundTrip()
+        {
+            var secure = "secret".ToSecureString();
+
+            Assert.True(secure.IsReadOnly());
+            Assert.Equal("secret", secure.GetString());
+        }
+
+        [Fact]
+        public void Base64RoundTrip()
+        {
+            Assert.Equal("aGVsbG8=", "hello".EncodeTo64());
+            Assert.Equal("hello", "aGVsbG8=".DecodeFrom64());
+        }
+
+        [Fact]
+        public void SqlEscapesQuotesAndBackslashes()
+        {
+            Assert.Equal(@"it''s a\\b", @"it's a\b".ConvSpecCharForSql());
+        }
+
+        [Fact]
+        public void Md5AsUpperCaseHex()
+        {
+            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", "abc".EncodeToMD5());
+        }
+    }
+}
