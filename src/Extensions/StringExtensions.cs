@@ -311,14 +311,13 @@ namespace Eltaro.Extensions.StringExtensions
                     transfertDiff = true;
                     str_tmp += ' ';
                 }
-                else if (input[i] != ' '
-                 && transfertDiff)
+                else if (input[i] != ' ')
                 {
                     transfertDiff = false;
                     str_tmp += input[i];
                 }
             }
-            return input;
+            return str_tmp;
         }
     }
 }

@@ -33,5 +33,13 @@ namespace Eltaro.Tests
         {
             Assert.Equal("900150983CD24FB0D6963F7D28E17F72", "abc".EncodeToMD5());
         }
+
+        [Fact]
+        public void DeleteSpaceCollapsesRuns()
+        {
+            Assert.Equal("a b c", "a  b   c".DeleteSpace());
+            Assert.Equal(" x ", " x ".DeleteSpace());
+            Assert.Equal("abc", "abc".DeleteSpace());
+        }
     }
 }
