@@ -16,6 +16,15 @@ namespace Eltaro.Tests
         }
 
         [Fact]
+        public void HtmlSpecialCharactersBothWays()
+        {
+            string html = "Why? Köln ½ a|b ¤ &\r\nx".Convert_HTMLSpecialCaracters();
+
+            Assert.Equal("Why? K&#246;ln &#189; a|b &#164; &#38;<br />x", html);
+            Assert.Equal("Why? Köln ½ a|b ¤ &\nx", html.ConvertBack_HTMLSpecialCaracters());
+        }
+
+        [Fact]
         public void Base64RoundTrip()
         {
             Assert.Equal("aGVsbG8=", "hello".EncodeTo64());
