@@ -94,7 +94,7 @@ namespace Eltaro.Extensions.CodeDomExtensions
 
         public static void AddDocParamComment(this CodeTypeMember ctm, string paramName, string paramComments)
         {
-            AddDocComment(ctm, "<param name=" + paramName + ">" + paramComments + "</param>");
+            AddDocComment(ctm, "<param name=\"" + paramName + "\">" + paramComments + "</param>");
         }
 
         #endregion
@@ -172,7 +172,7 @@ namespace Eltaro.Extensions.CodeDomExtensions
 
         public static void AddDocParamComment(this CodeNamespace ctm, string paramName, string paramComments)
         {
-            AddDocComment(ctm, "<param name=" + paramName + ">" + paramComments + "</param>");
+            AddDocComment(ctm, "<param name=\"" + paramName + "\">" + paramComments + "</param>");
         }
 
         #endregion

@@ -1,6 +1,7 @@
 using System.CodeDom;
 using System.Linq;
 using System.Text;
+using System.Xml.Linq;
 using Eltaro.Extensions.CodeDomExtensions;
 using Xunit;
 
@@ -44,6 +45,19 @@ namespace Eltaro.Tests
         }
 
         [Fact]
+        public void MemberParamCommentIsWellFormed()
+        {
+            var method = new CodeMemberMethod { Name = "Double" };
+            method.AddDocSummaryComment("Doubles x");
+            method.AddDocParamComment("x", "the value");
+            method.AddDocReturnsComment("twice x");
+
+            string[] lines = Lines(method.Comments, true);
+            Assert.Equal("<param name=\"x\">the value</param>", lines[3]);
+            Assert.Equal("x", (string)XElement.Parse("<doc>" + string.Concat(lines) + "</doc>").Element("param").Attribute("name"));
+        }
+
+        [Fact]
         public void NamespaceComments()
         {
             var codeNamespace = new CodeNamespace("Generated");
@@ -52,9 +66,10 @@ namespace Eltaro.Tests
             codeNamespace.AddDocSummaryComment(new[] { "first", "second" });
             codeNamespace.AddDocValueComment("the value");
             codeNamespace.AddDocReturnsComment("the result");
+            codeNamespace.AddDocParamComment("x", "the value");
 
             Assert.Equal(new[] { "plain", "one", "two" }, Lines(codeNamespace.Comments, false));
-            Assert.Equal(new[] { "<summary>", "first", "second", "</summary>", "<value>the value</value>", "<returns>the result</returns>" }, Lines(codeNamespace.Comments, true));
+            Assert.Equal(new[] { "<summary>", "first", "second", "</summary>", "<value>the value</value>", "<returns>the result</returns>", "<param name=\"x\">the value</param>" }, Lines(codeNamespace.Comments, true));
         }
     }
 }
