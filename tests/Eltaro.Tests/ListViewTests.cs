@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Eltaro.Extensions.ListViewExtensions;
 using Xunit;
@@ -6,7 +7,7 @@ namespace Eltaro.Tests
 {
     public class ListViewTests
     {
-        private static void AssertColumnFits(string header, string content, string widest)
+        private static void AssertColumnFitsTheWider(string header, string content)
         {
             using (var lv = new ListView { View = View.Details })
             {
@@ -15,7 +16,7 @@ namespace Eltaro.Tests
                 lv.AutoResizeColumns();
                 using (var graphics = lv.CreateGraphics())
                 {
-                    float widestWidth = graphics.MeasureString(widest, lv.Font).Width;
+                    float widestWidth = Math.Max(graphics.MeasureString(header, lv.Font).Width, graphics.MeasureString(content, lv.Font).Width);
                     Assert.True(lv.Columns[0].Width >= widestWidth, $"{lv.Columns[0].Width} < {widestWidth}");
                 }
             }
@@ -24,13 +25,13 @@ namespace Eltaro.Tests
         [Fact]
         public void ColumnFitsItsContent()
         {
-            AssertColumnFits("H", "a rather long piece of content", "a rather long piece of content");
+            AssertColumnFitsTheWider("H", "a rather long piece of content");
         }
 
         [Fact]
         public void ColumnWidensToALongerHeader()
         {
-            AssertColumnFits("a rather long column header", "c", "a rather long column header");
+            AssertColumnFitsTheWider("a rather long column header", "c");
         }
     }
 }
