@@ -4,6 +4,9 @@ namespace Eltaro.Extensions.BitmapExtensions
 {
     public static class BitmapExtensions
     {
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// Bitmap to BitmapSource
         /// </summary>  
@@ -20,6 +23,7 @@ namespace Eltaro.Extensions.BitmapExtensions
                     IntPtr.Zero,
                     System.Windows.Int32Rect.Empty,
                     System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                DeleteObject(ptr); //release the Hbitmap, the source has its own copy
             }
             return source;
         }

@@ -5,13 +5,13 @@ namespace Eltaro.Extensions.EventHandlerExtensions
 {
     public static class EventHandlerExtensions
     {
-        private static ReaderWriterLockSlim propertyChangedLock = new ReaderWriterLockSlim();
+        private static ReaderWriterLockSlim propertyChangedLock = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
         public static void Fire(this EventHandler eventHandlerOriginal, object sender, EventArgs e)
         {
             EventHandler eventHandler = eventHandlerOriginal;
             if(eventHandler != null)
             {
-                propertyChangedLock.EnterWriteLock();
+                propertyChangedLock.EnterReadLock();
                 try
                 {
                     foreach (Delegate d in eventHandler.GetInvocationList())
@@ -19,7 +19,7 @@ namespace Eltaro.Extensions.EventHandlerExtensions
                 }
                 finally
                 {
-                    propertyChangedLock.ExitWriteLock();
+                    propertyChangedLock.ExitReadLock();
                 }
             }
         }
@@ -28,7 +28,7 @@ namespace Eltaro.Extensions.EventHandlerExtensions
             EventHandler<T> eventHandler = eventHandlerOriginal;
             if (eventHandler != null)
             {
-                propertyChangedLock.EnterWriteLock();
+                propertyChangedLock.EnterReadLock();
                 try
                 {
                     foreach (Delegate d in eventHandler.GetInvocationList())
@@ -36,7 +36,7 @@ namespace Eltaro.Extensions.EventHandlerExtensions
                 }
                 finally
                 {
-                    propertyChangedLock.ExitWriteLock();
+                    propertyChangedLock.ExitReadLock();
                 }
             }
         }

@@ -15,6 +15,9 @@ namespace Eltaro.Extensions.StringExtensions
         public static string Convert_HTMLSpecialCaracters(this string text)
         {
             text = text.Replace("&", "&#38;");
+            text = text.Replace("<", "&#60;");
+            text = text.Replace(">", "&#62;");
+            text = text.Replace("\"", "&#34;");
             text = text.Replace("¡", "&#161;");
             text = text.Replace("¢", "&#162;");
             text = text.Replace("£", "&#163;");
@@ -223,6 +226,9 @@ namespace Eltaro.Extensions.StringExtensions
             text = text.Replace("&#133;", "...");
             //Enter by <br />
             text = text.Replace("<br />", "\n");
+            text = text.Replace("&#60;", "<");
+            text = text.Replace("&#62;", ">");
+            text = text.Replace("&#34;", "\"");
             return text;
         }
 
@@ -232,7 +238,7 @@ namespace Eltaro.Extensions.StringExtensions
         /// <param name="toEncode">The encode data</param>
         public static string EncodeTo64(this string toEncode)
         {
-            byte[] toEncodeAsBytes = System.Text.Encoding.ASCII.GetBytes(toEncode);
+            byte[] toEncodeAsBytes = System.Text.Encoding.UTF8.GetBytes(toEncode);
             string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
             return returnValue;
         }
@@ -244,7 +250,7 @@ namespace Eltaro.Extensions.StringExtensions
         public static string DecodeFrom64(this string encodedData)
         {
             byte[] encodedDataAsBytes = System.Convert.FromBase64String(encodedData);
-            string returnValue = System.Text.Encoding.ASCII.GetString(encodedDataAsBytes);
+            string returnValue = System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
             return returnValue;
         }
 

@@ -23,10 +23,12 @@ namespace Eltaro.Tests
             EventHandler handler = (sender, e) => calls++;
             handler += (sender, e) => Assert.Same(this, sender);
             handler += (sender, e) => calls++;
+            EventHandler inner = (sender, e) => calls++;
+            handler += (sender, e) => inner.Fire(sender, e);
 
             handler.Fire(this, EventArgs.Empty);
 
-            Assert.Equal(2, calls);
+            Assert.Equal(3, calls);
         }
 
         [Fact]

@@ -22,6 +22,10 @@ namespace Eltaro.Tests
 
             Assert.Equal("Why? K&#246;ln &#189; a|b &#164; &#38;<br />x", html);
             Assert.Equal("Why? Köln ½ a|b ¤ &\nx", html.ConvertBack_HTMLSpecialCaracters());
+
+            string markup = "<b title=\"x\">a<br /></b>".Convert_HTMLSpecialCaracters();
+            Assert.Equal("&#60;b title=&#34;x&#34;&#62;a&#60;br /&#62;&#60;/b&#62;", markup);
+            Assert.Equal("<b title=\"x\">a<br /></b>", markup.ConvertBack_HTMLSpecialCaracters());
         }
 
         [Fact]
@@ -29,6 +33,7 @@ namespace Eltaro.Tests
         {
             Assert.Equal("aGVsbG8=", "hello".EncodeTo64());
             Assert.Equal("hello", "aGVsbG8=".DecodeFrom64());
+            Assert.Equal("Köln", "Köln".EncodeTo64().DecodeFrom64());
         }
 
         [Fact]
