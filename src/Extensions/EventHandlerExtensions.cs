@@ -5,13 +5,12 @@ namespace Eltaro.Extensions.EventHandlerExtensions
 {
     public static class EventHandlerExtensions
     {
-        private static ReaderWriterLockSlim propertyChangedLock = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
-        public static void Fire(this EventHandler eventHandlerOriginal, object sender, EventArgs e)
+        private static ReaderWriterLockSlim fireLock = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
+        public static void Fire(this EventHandler eventHandler, object sender, EventArgs e)
         {
-            EventHandler eventHandler = eventHandlerOriginal;
             if(eventHandler != null)
             {
-                propertyChangedLock.EnterReadLock();
+                fireLock.EnterReadLock();
                 try
                 {
                     foreach (Delegate d in eventHandler.GetInvocationList())
@@ -19,16 +18,15 @@ namespace Eltaro.Extensions.EventHandlerExtensions
                 }
                 finally
                 {
-                    propertyChangedLock.ExitReadLock();
+                    fireLock.ExitReadLock();
                 }
             }
         }
-        public static void Fire<T>(this EventHandler<T> eventHandlerOriginal, object sender, EventArgs e) where T : EventArgs
+        public static void Fire<T>(this EventHandler<T> eventHandler, object sender, EventArgs e) where T : EventArgs
         {
-            EventHandler<T> eventHandler = eventHandlerOriginal;
             if (eventHandler != null)
             {
-                propertyChangedLock.EnterReadLock();
+                fireLock.EnterReadLock();
                 try
                 {
                     foreach (Delegate d in eventHandler.GetInvocationList())
@@ -36,18 +34,18 @@ namespace Eltaro.Extensions.EventHandlerExtensions
                 }
                 finally
                 {
-                    propertyChangedLock.ExitReadLock();
+                    fireLock.ExitReadLock();
                 }
             }
         }
 
         public static void InvokeDelegate(Delegate destination, object[] arguments)
         {
-            if (destination.Target is System.Windows.Forms.Control)
+            if (destination.Target is System.Windows.Forms.Control control)
             {
-                if (((System.Windows.Forms.Control)destination.Target).InvokeRequired)
+                if (control.InvokeRequired)
                 {
-                    ((System.Windows.Forms.Control)destination.Target).Invoke(destination, arguments);
+                    control.Invoke(destination, arguments);
                 }
                 else
                 {
@@ -56,11 +54,11 @@ namespace Eltaro.Extensions.EventHandlerExtensions
                 return;
             }
 
-            if (destination.Target is System.Windows.Threading.DispatcherObject)
+            if (destination.Target is System.Windows.Threading.DispatcherObject dispatcherObject)
             {
-                if (!((System.Windows.Threading.DispatcherObject)destination.Target).Dispatcher.CheckAccess())
+                if (!dispatcherObject.Dispatcher.CheckAccess())
                 {
-                    ((System.Windows.Threading.DispatcherObject)destination.Target).Dispatcher.Invoke(destination, arguments);
+                    dispatcherObject.Dispatcher.Invoke(destination, arguments);
                 }
                 else
                 {
