@@ -17,13 +17,13 @@ namespace Eltaro.Extensions.EnumExtensions
                 string enumName = enumNames[i];
                 if (enumName.Equals(value))
                 {
-                    result = (T)Enum.Parse(typeof(T), value.ToString());
+                    result = (T)Enum.Parse(typeof(T), value);
                     return true;
                 }
             }
             if (Enum.IsDefined(typeof(T), value))
             {
-                result = (T)Enum.Parse(typeof(T), value.ToString());
+                result = (T)Enum.Parse(typeof(T), value);
                 return true;
             }
             else
