@@ -22,14 +22,12 @@ namespace Eltaro.Extensions.BitmapSourceExtensions
 
         public static System.Drawing.Bitmap ToBitmap(this BitmapSource bitmapSource)
         {
-            System.Drawing.Bitmap bitmap = null;
             //the stream stays open: the Bitmap reads from it for as long as it lives
             var outStream = new MemoryStream();
             BitmapEncoder enc = new BmpBitmapEncoder();
             enc.Frames.Add(BitmapFrame.Create(bitmapSource));
             enc.Save(outStream);
-            bitmap = new System.Drawing.Bitmap(outStream);
-            return bitmap;
+            return new System.Drawing.Bitmap(outStream);
         }
     }
 }

@@ -239,8 +239,7 @@ namespace Eltaro.Extensions.StringExtensions
         public static string EncodeTo64(this string toEncode)
         {
             byte[] toEncodeAsBytes = System.Text.Encoding.UTF8.GetBytes(toEncode);
-            string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-            return returnValue;
+            return System.Convert.ToBase64String(toEncodeAsBytes);
         }
 
         /// <summary>
@@ -250,8 +249,7 @@ namespace Eltaro.Extensions.StringExtensions
         public static string DecodeFrom64(this string encodedData)
         {
             byte[] encodedDataAsBytes = System.Convert.FromBase64String(encodedData);
-            string returnValue = System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
-            return returnValue;
+            return System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
         }
 
         /// <summary>
