@@ -306,18 +306,18 @@ namespace Eltaro.Extensions.StringExtensions
 
         public static string DeleteSpace(this string input)
         {
-            bool transfertDiff = false;
+            bool previousIsSpace = false;
             string str_tmp = string.Empty;
             for (int i = 0; i < input.Length; i++)
             {
-                if (input[i] == ' ' && !transfertDiff)
+                if (input[i] == ' ' && !previousIsSpace)
                 {
-                    transfertDiff = true;
+                    previousIsSpace = true;
                     str_tmp += ' ';
                 }
                 else if (input[i] != ' ')
                 {
-                    transfertDiff = false;
+                    previousIsSpace = false;
                     str_tmp += input[i];
                 }
             }
