@@ -1,5 +1,4 @@
 using System.IO;
-using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 
 namespace Eltaro.Extensions.BitmapSourceExtensions
